@@ -78,7 +78,7 @@ namespace DocFiller.Forms
                         // document.
                         Fields.Add(new Field((string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[range.Row, j]).Text, (string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[i, j]).Text));
                     }
-                    new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, tboxMask.Text);
+                    new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, FillMask(mask, Fields));
                     // The list is reused across rows and must be cleared, or each document would
                     // receive the fields of every earlier row too.
                     Fields.Clear();
@@ -93,7 +93,7 @@ namespace DocFiller.Forms
                 progress.Finish();
                 SettingsFile.Save("TemplateFile", tboxTemplateFile.Text);
                 SettingsFile.Save("SaveFolder", tboxSavePath.Text);
-                SettingsFile.Save("MaskFile", tboxMask.Text);
+                SettingsFile.Save(tboxTemplateFile.Text, tboxMask.Text);
                 base.Close();
             }
         }

@@ -61,7 +61,7 @@ namespace DocFiller.Forms
 			{
 				// The case number is one-based: index 1 ("Родительный") becomes 2, so the cbCase
 				// item order must match. Currency is passed as its text, such as "USD".
-				txtPreview.Text = new UDF().MoneyInWords(txtNumber.Text, cbCurrency.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbFractionInWords.Checked, chbShowEmptyFraction.Checked, chbBraceShow.Checked, chbUppercase.Checked);
+				txtPreview.Text = new UDF().MoneyInWords(txtNumber.Text, cbCurrency.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbFractionInWords.Checked, chbShowEmptyFraction.Checked, chbBraceShow.Checked, chbUppercase.Checked).ToString();
 			}
 			catch (Exception ex)
 			{

@@ -69,13 +69,13 @@ namespace DocFiller.Forms
                 if (radioGender0.Checked) gender = 0;             
                 // The case is passed as 1 to 6, not 0 to 5: nominative is index 0 and becomes 1,
                 // prepositional is index 5 and becomes 6.
-                txtPreview.Text = new UDF().ThingInWordsCustom(txtNumber.Text, txtOne.Text, txtTwo.Text, txtFive.Text, gender, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbBraceShow.Checked, chbUppercase.Checked);
+                txtPreview.Text = new UDF().ThingInWordsCustom(txtNumber.Text, txtOne.Text, txtTwo.Text, txtFive.Text, gender, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbBraceShow.Checked, chbUppercase.Checked).ToString();
             }
             else
             {
                 // The selected item text itself is passed as the unit, so the list items and UDF
                 // must agree on these strings.
-                txtPreview.Text = new UDF().ThingInWords(txtNumber.Text, cbType.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbBraceShow.Checked, chbUppercase.Checked);
+                txtPreview.Text = new UDF().ThingInWords(txtNumber.Text, cbType.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbBraceShow.Checked, chbUppercase.Checked).ToString();
             }           
         }
 

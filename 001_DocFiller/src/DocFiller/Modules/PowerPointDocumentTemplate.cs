@@ -157,7 +157,7 @@ namespace DocFiller.Modules
                         {
                             foreach(PowerPoint.Shape shape in GetShapes(layout.Shapes))
                             {
-                                while (shape.TextFrame.TextRange.Replace($"{{{field.name}}}", field.Text) != null) { }
+                                while (shape.TextFrame.TextRange.Replace($"{{{field.Name}}}", field.Text) != null) { }
                             }
                         }
                         
@@ -166,7 +166,7 @@ namespace DocFiller.Modules
                     {
                         foreach (PowerPoint.Shape shape in GetShapes(slide.Shapes))
                         {
-                            while (shape.TextFrame.TextRange.Replace($"{{{field.name}}}", field.Text) != null) { }
+                            while (shape.TextFrame.TextRange.Replace($"{{{field.Name}}}", field.Text) != null) { }
                         }
                     }
                     break;

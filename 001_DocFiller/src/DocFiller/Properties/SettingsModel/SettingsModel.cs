@@ -55,5 +55,12 @@ namespace DocFiller.Properties.SettingsModel
         /// flag false.
         /// </summary>
         public INNSettings INNSettings = new INNSettings();
+
+        /// <summary>
+        /// Адреса сервисов: склонение, DataFlex API и сайт справки
+        /// </summary>
+        public string DeclensionAddress = "http://127.0.0.1:5055";
+        public string FlexApiAddress = "http://127.0.0.1:5055";
+        public string HelpAddress = "http://127.0.0.1:5055/help";
     }
 }

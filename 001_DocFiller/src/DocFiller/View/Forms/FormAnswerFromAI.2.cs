@@ -7,7 +7,7 @@ namespace DocFiller.View.Forms
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using System.Windows;
+    using System.Windows.Forms;
 
     public partial class FormAnswerFromAI : FormBase
     {
@@ -92,8 +92,6 @@ namespace DocFiller.View.Forms
             btnInsertText.Enabled = false;
 
 
-            // On an ApiException the button keeps its busy text and stays disabled, so the dialog
-            // cannot resend until it is reopened.
             try
             {
                 // ConfigureAwait(true) resumes on the UI thread, which the cell write, Close and
@@ -112,34 +110,36 @@ namespace DocFiller.View.Forms
                 {
                     case 400:
                         MessageBox.Show("Некорректные данные запроса", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case 401:
                         MessageBox.Show("Вы должны быть авторизованы", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case 403:
                         MessageBox.Show("Доступ запрещен", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case 404:
                         MessageBox.Show("Ничего не найдено", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     // 429 is the rate or plan limit of the service.
                     case 429:
                         MessageBox.Show("Вы достигли лимита использования на данном тарифе", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case 500:
                         MessageBox.Show("Произошла ошибка на сервере. Обратитесь к разработчику", "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     default:
                         MessageBox.Show(ex.Message, "Ошибка",
-                            MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                 }
+                btnInsertText.Text = "Вставить текстом";
+                btnInsertText.Enabled = true;
             }
         }
 
@@ -176,7 +176,7 @@ namespace DocFiller.View.Forms
             if (string.IsNullOrEmpty(txtContent.Text) || txtContent.Text == txtContentPlaceholder)
             {
                 MessageBox.Show("Что необходимо сделать? Введите Ваш запрос", "Заполните форму",
-                    MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
