@@ -15,7 +15,12 @@ namespace DocFiller.Tests
     /// </summary>
     internal static class Host
     {
-        public static HostWindow Start() => new HostWindow();
+        /// <summary>Starts the host on this thread, with the message loop's synchronization context.</summary>
+        public static HostWindow Start()
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            return new HostWindow();
+        }
 
         public static T Get<T>(object form, string field)
             => (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
