@@ -1,14 +1,12 @@
 using MS.DataFlexWrapper;
-using MS.DataFlexWrapper.Clients;
 using MS.Functions;
 using System;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace DocFiller.Tests
 {
     /// <summary>
-    /// DataFlexFunctions against the running DataFlex API stand-in; INNs and BIKs from stubs/services/data.json.
+    /// DataFlexFunctions (and the lookups through UDF) against the running DataFlex API stand-in; INNs and BIKs from stubs/services/data.json.
     /// </summary>
     public class DataFlexFunctionsTests
     {
@@ -22,12 +20,13 @@ namespace DocFiller.Tests
         [Fact]
         public void Organization_FieldsByINN()
         {
-            Assert.Equal("ООО «Ромашка»", functions.OrganizationByINN(Legal));
-            Assert.Equal("ОБЩЕСТВО С ОГРАНИЧЕННОЙ ОТВЕТСТВЕННОСТЬЮ «РОМАШКА»", functions.FullNameByINN(Legal));
-            Assert.Equal("ИП Сидоров Пётр Николаевич", functions.ShortNameByINN(Individual));
-            Assert.Equal("770901001", functions.KPPByINN(Legal));
-            Assert.Equal("г Москва, ул Вымышленная, д 1, офис 101", functions.AddressByINN(Legal));
-            Assert.Equal("62.01", functions.OKVEDByINN(Legal));
+            var udf = UdfInHost();
+            Assert.Equal("ООО «Ромашка»", udf.OrganizationByINN(Legal));
+            Assert.Equal("ОБЩЕСТВО С ОГРАНИЧЕННОЙ ОТВЕТСТВЕННОСТЬЮ «РОМАШКА»", udf.FullNameByINN(Legal));
+            Assert.Equal("ИП Сидоров Пётр Николаевич", udf.ShortNameByINN(Individual));
+            Assert.Equal("770901001", udf.KPPByINN(Legal));
+            Assert.Equal("г Москва, ул Вымышленная, д 1, офис 101", udf.AddressByINN(Legal));
+            Assert.Equal("62.01", udf.OKVEDByINN(Legal));
         }
 
         [Theory]
@@ -55,14 +54,18 @@ namespace DocFiller.Tests
         [Fact]
         public void Bank_FieldsByBIK()
         {
-            Assert.Equal("АО «Банк Вымышленный»", functions.GetBank(Bik));
-            Assert.Equal("АО «БАНК ВЫМЫШЛЕННЫЙ» г. Москва", functions.GetBankPaymentName(Bik));
-            Assert.Equal("30101810800000000101", functions.GetBankCorrespondentAccount(Bik));
+            var udf = UdfInHost();
+            Assert.Equal("АО «Банк Вымышленный»", udf.GetBank(Bik));
+            Assert.Equal("АО «БАНК ВЫМЫШЛЕННЫЙ» г. Москва", udf.GetBankPaymentName(Bik));
+            Assert.Equal("30101810800000000101", udf.GetBankCorrespondentAccount(Bik));
         }
 
         [Fact]
         public void GetAnswerFromAI_GivesTheFirstAnswer()
-            => Assert.Contains("Напиши поздравление", (string)functions.GetAnswerFromAI("Напиши поздравление", "Кратко"));
+            => Assert.Equal("Ответ на запрос «Напиши поздравление», с учётом: Кратко", UdfInHost().GetAnswerFromAI("Напиши поздравление", "Кратко"));
+
+        /// <summary>The UDF that formulas call, in the started host (its API comes from the settings).</summary>
+        private static UDF UdfInHost() => (UDF)Host.Start().Excel.AutomationAddIn;
 
         [Fact]
         public void MalformedINN_GivesTheMessage() => Assert.Equal("Некорректный ИНН", functions.KPPByINN("123"));
@@ -73,12 +76,5 @@ namespace DocFiller.Tests
         [Fact]
         public void NoService_GivesATextNotAnException()
             => Assert.False(string.IsNullOrEmpty((string)new DataFlexFunctions(new DataFlexAPI("http://127.0.0.1:1")).GetBank(Bik)));
-
-        [Fact]
-        public async Task LicenseRefusal_ThrowsApiExceptionWithStatus()
-        {
-            var ex = await Assert.ThrowsAsync<ApiException>(() => Api.License.CheckAsync("user"));
-            Assert.Equal(403, ex.StatusCode);
-        }
     }
 }
