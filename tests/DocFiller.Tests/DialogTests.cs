@@ -87,9 +87,10 @@ namespace DocFiller.Tests
             host.Close();
         }
 
+        /// <summary>The F1 key as the form receives it.</summary>
         private static void SendHelp(Form form)
-            => typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(form, new object[] { new HelpEventArgs(Point.Empty) });
+            => typeof(Form).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { new Message(), Keys.F1 });
 
         [Fact]
         public void InsertImage_PutsThePictureAtTheCellOrAnswersFalse()

@@ -38,18 +38,19 @@ namespace DocFiller.View.Forms
             ShowHelp();
         }
 
-        protected override void OnHelpRequested(HelpEventArgs hevent)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            hevent.Handled = true;
-            ShowHelp();
+            if (keyData == Keys.F1 && helpPath != null)
+            {
+                ShowHelp();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void ShowHelp()
         {
-            if (helpPath != null)
-            {
-                PanelsShower.ShowUserFormHelp(Settings.Data.HelpAddress.TrimEnd('/') + helpPath);
-            }
+            PanelsShower.ShowUserFormHelp(Settings.Data.HelpAddress.TrimEnd('/') + helpPath);
         }
     }
 }
