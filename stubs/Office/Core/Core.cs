@@ -39,20 +39,16 @@ namespace Microsoft.Office.Core
             return part;
         }
 
-        public int Count => parts.Count;
-
         public IEnumerator GetEnumerator() => parts.GetEnumerator();
     }
 
     public class CustomXMLPart
     {
-        internal CustomXMLPart(XmlDocument document) => Document = document;
+        private readonly XmlDocument document;
 
-        public XmlDocument Document { get; }
+        internal CustomXMLPart(XmlDocument document) => this.document = document;
 
-        public string XML => Document.OuterXml;
-
-        public CustomXMLNode SelectSingleNode(string XPath) => CustomXMLNode.Wrap(Document.SelectSingleNode(XPath));
+        public CustomXMLNode SelectSingleNode(string XPath) => CustomXMLNode.Wrap(document.SelectSingleNode(XPath));
     }
 
     public class CustomXMLNode

@@ -41,8 +41,6 @@ namespace Microsoft.Office.Interop.Excel
 
         internal Sheets(Workbook workbook) => this.workbook = workbook;
 
-        public int Count => sheets.Count;
-
         /// <summary>A sheet by its name or its 1-based number.</summary>
         public object this[object index] => index is int number
             ? sheets[number - 1]

@@ -40,8 +40,6 @@ namespace Microsoft.Office.Tools
 
         public CustomTaskPaneCollection(Control container) => this.container = container;
 
-        public int Count => panes.Count;
-
         public CustomTaskPane Add(UserControl control, string title)
         {
             var pane = new CustomTaskPane(this, control, title);
@@ -77,8 +75,6 @@ namespace Microsoft.Office.Tools
         public UserControl Control { get; }
 
         public string Title { get; }
-
-        public int Width { get; set; } = 300;
 
         public bool Visible
         {
