@@ -15,11 +15,9 @@ const data = require('./data.json');
 const CASES = { 'Р': 'gent', 'Д': 'datv', 'В': 'accs', 'Т': 'ablt', 'П': 'loct' };
 const PCASES = { gent: 'genitive', datv: 'dative', accs: 'accusative', ablt: 'instrumental', loct: 'prepositional' };
 
-// Gender from the patronymic (null: not a patronymic, so the text is no full name): the Turkic endings
-// petrovich lacks, else petrovich's detection, kept to patronymic endings ("страна" ends in "на" too).
+// Gender from the patronymic (null: not a patronymic, so the text is no full name): petrovich's
+// detection, kept to patronymic endings ("страна" ends in "на" too).
 function gender(patronymic) {
-  if (/кызы$/i.test(patronymic)) return 'female';
-  if (/оглы$/i.test(patronymic)) return 'male';
   if (!/(ич|вна|чна)$/i.test(patronymic)) return null;
   const g = petrovich.detect_gender(patronymic);
   return g === 'androgynous' ? null : g;
@@ -60,15 +58,12 @@ function declinePhrase(text, cas) {
 
 function declension(s) {
   const words = s.trim().split(/\s+/);
-  // A Turkic patronymic of two words ("Мамед оглы", "Айдын кызы") is one part and is not declined.
-  const turkic = words.length === 4 && /^(оглы|кызы)$/i.test(words[3]);
-  if (turkic) words.splice(2, 2, words[2] + ' ' + words[3]);
   const g = words.length === 3 && words.every((w) => /^[а-яё -]+$/i.test(w)) ? gender(words[2]) : null;
   const out = {};
   for (const [key, cas] of Object.entries(CASES)) {
     if (g) {
       const r = petrovich({ last: words[0], first: words[1], middle: words[2], gender: g }, PCASES[cas]);
-      out[key] = [r.last, r.first, turkic ? words[2] : r.middle].join(' ');
+      out[key] = [r.last, r.first, r.middle].join(' ');
     } else out[key] = declinePhrase(s, cas);
   }
   if (g) {
