@@ -13,9 +13,8 @@ namespace DocFiller
 
         private void ThisAddIn_Startup(object sender, EventArgs e)
         {
-            // Program first: Settings reads its file from Program.UserFolder.
+            // Program first: the first use of Settings reads its file from Program.UserFolder.
             Program = new Program("DocFiller");
-            Settings.Read();
             MS.Functions.HttpFunctions.DeclensionAddress = Settings.Data.DeclensionAddress;
             Program.Connect(Settings.Data.FlexApiAddress);
         }
