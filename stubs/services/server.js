@@ -109,13 +109,13 @@ function handle(req, res) {
     if (!s || !s.trim()) return send(res, 400, { message: 'Пустой текст для склонения' });
     return send(res, 200, declension(s.trim()));
   }
-  if (req.method === 'GET' && (m = p.match(/^\/api\/organizations\/([^/]*)$/))) {
+  if (req.method === 'GET' && (m = p.match(/^\/api\/organizations(?:\/|$)([^/]*)$/))) {
     const inn = m[1];
     if (!validINN(inn)) return send(res, 400, { message: 'Некорректный ИНН' });
     const org = data.organizations[inn];
     return org ? send(res, 200, org) : send(res, 404, { message: 'Организация не найдена' });
   }
-  if (req.method === 'GET' && (m = p.match(/^\/api\/banks\/([^/]*)$/))) {
+  if (req.method === 'GET' && (m = p.match(/^\/api\/banks(?:\/|$)([^/]*)$/))) {
     const bik = m[1];
     if (!/^04\d{7}$/.test(bik)) return send(res, 400, { message: 'Некорректный БИК' });
     const bank = data.banks[bik];
