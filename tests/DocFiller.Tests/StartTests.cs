@@ -47,6 +47,11 @@ namespace DocFiller.Tests
             var again = new SettingsFile();
             Assert.Equal("/tmp/b", again.Get("SaveFolder"));
             Assert.Equal(string.Empty, again.Get("Нет такой"));
+
+            again.Settings["TemplateFile"] = "/tmp/t.pptx";
+            again.Settings["/tmp/t.pptx"] = "[Имя]";
+            again.Save();
+            Assert.Equal("[Имя]", new SettingsFile().Get("/tmp/t.pptx"));
         }
     }
 }

@@ -100,9 +100,8 @@ namespace DocFiller.Utils
         /// </summary>
         public void Save()
         {
-            // Save(name, value) writes Settings[name] while this loop enumerates Settings, which
-            // makes the enumerator throw InvalidOperationException after the first item.
-            foreach (KeyValuePair<string, string> setting in Settings)
+            // A copy is enumerated, since Save(name, value) writes Settings[name].
+            foreach (KeyValuePair<string, string> setting in new Dictionary<string, string>(Settings))
             {
                 Save(setting.Key, setting.Value);
             }
@@ -130,9 +129,10 @@ namespace DocFiller.Utils
                 node.AppendChildNode("Name", "", MsoCustomXMLNodeType.msoCustomXMLNodeElement, "");
                 node.AppendChildNode("Value", "", MsoCustomXMLNodeType.msoCustomXMLNodeElement, "");
 
-                // Added here for new nodes; the assignment below then covers both new and existing
-                // settings.
-                Settings.Add(name, value);
+                // Added here for new nodes, unless the name was put in Settings without a node; the
+                // assignment below then covers both new and existing settings.
+                if (!Settings.ContainsKey(name))
+                    Settings.Add(name, value);
             }
 
             // Добавление данных
