@@ -82,6 +82,9 @@ namespace DocFiller.Tests
             Assert.Equal("Вера", errors.Range["B4"].Value);
             Worksheet sheet = host.Excel.ActiveWorkbook.ActiveSheet;
             Assert.Equal(ColorTranslator.ToOle(Color.Red), sheet.Range["A3"].Interior.Color);
+
+            Fill(template, "");
+            Assert.Equal("Вера", ((Worksheet)host.Excel.ActiveWorkbook.Worksheets["ошибки (2)"]).Range["B4"].Value);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using DocFiller.Model;
 using DocFiller.View.Forms;
 using System.IO;
 using System.Drawing;
+using System.Linq;
 
 namespace DocFiller.Forms
 {
@@ -28,6 +29,7 @@ namespace DocFiller.Forms
         {
             Microsoft.Office.Interop.Excel.Range range = (XlApp as Microsoft.Office.Interop.Excel.Application).Range[refEdit1.Text];
             bool IsCreatedSheetWithLogs = false;
+            string logSheetName = "ошибки";
             List<Field> Fields = new List<Field>();
             string mask;
             int Cntr = 1;
@@ -38,20 +40,21 @@ namespace DocFiller.Forms
             void _AddRowToLogSheet(int i)
             {
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                // The error sheet is created on first use only; later calls look it up by name, so
-                // a workbook that already has a sheet with that name before the run makes the
-                // rename fail.
+                // The error sheet is created on first use only; later calls look it up by name. A
+                // name an earlier run already took gets a number: "ошибки (2)".
                 if (!IsCreatedSheetWithLogs)
                 {
                     IsCreatedSheetWithLogs = true;
                     sheet = (Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add() as Microsoft.Office.Interop.Excel.Worksheet);
-                    sheet.Name = "ошибки";
+                    for (int n = 2; Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets.Cast<Microsoft.Office.Interop.Excel.Worksheet>().Any(s => s.Name == logSheetName); n++)
+                        logSheetName = $"ошибки ({n})";
+                    sheet.Name = logSheetName;
                     // Skips row 1 of the new sheet, so logged rows start at row 2.
                     rowCount++;
                 }
                 else
                 {
-                    sheet = (Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets["ошибки"] as Microsoft.Office.Interop.Excel.Worksheet);
+                    sheet = (Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets[logSheetName] as Microsoft.Office.Interop.Excel.Worksheet);
                 }
                 sheet.Cells[rowCount, 1] = i;
                 for (int j = range.Column; j < range.Columns.Count + range.Column; j++)
@@ -136,7 +139,7 @@ namespace DocFiller.Forms
             if (mask.Contains("[Год]")) mask = mask.Replace("[Год]", DateTime.Today.ToString("yyyy"));
 
             // Подстановка времени
-            if (mask.Contains("[Время]")) mask = mask.Replace("[Время]", DateTime.Now.ToString("HH:mm"));
+            if (mask.Contains("[Время]")) mask = mask.Replace("[Время]", DateTime.Now.ToString("HH-mm"));
             if (mask.Contains("[Часы]")) mask = mask.Replace("[Часы]", DateTime.Now.ToString("HH"));
             if (mask.Contains("[Минуты]")) mask = mask.Replace("[Минуты]", DateTime.Now.ToString("mm"));
             if (mask.Contains("[Секунды]")) mask = mask.Replace("[Секунды]", DateTime.Now.ToString("ss"));
