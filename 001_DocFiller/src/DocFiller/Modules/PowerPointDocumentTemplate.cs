@@ -72,13 +72,7 @@ namespace DocFiller.Modules
                 case FieldTypeEnum.Picture:
                     ProcessAllSides(field, slide =>
                     {
-                        // The flag starts true and is set to false by every Text field and
-                        // single-cell Range field. After one of those, picture fields no longer
-                        // copy their shape and paste whatever the clipboard holds.
-                        if (flag)
-                        {
-                            field.ObjectShape.CopyPicture(XlPictureAppearance.xlScreen, XlCopyPictureFormat.xlPicture);
-                        }
+                        field.ObjectShape.CopyPicture(XlPictureAppearance.xlScreen, XlCopyPictureFormat.xlPicture);
                         return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteDefault, MsoTriState.msoFalse)[1];
                     });
                     break;
@@ -103,20 +97,20 @@ namespace DocFiller.Modules
                     else
                     {
                         string fileImage = (string)field.Value;
-                        flag = false;
-                        // Only the part between the first and second dot is compared with the
-                        // extension list. "logo.png" matches, but "my.logo.png" and "LOGO.PNG" do
-                        // not.
-                        string[] words = fileImage.Split('.');
+                        // The part after the last dot, in any case, is compared with the extension
+                        // list: "logo.png", "my.logo.png" and "LOGO.PNG" all match.
+                        string[] words = fileImage.ToLowerInvariant().Split('.');
                         if (words.Length > 1)
                         {
-                            if (words[1] == "jpg" || words[1] == "png" || words[1] == "jpeg" ||
-                                words[1] == "pnm" || words[1] == "bmp" || words[1] == "ico" ||
-                                words[1] == "tga" || words[1] == "tiff" || words[1] == "psd")
+                            string extension = words[words.Length - 1];
+                            if (extension == "jpg" || extension == "png" || extension == "jpeg" ||
+                                extension == "pnm" || extension == "bmp" || extension == "ico" ||
+                                extension == "tga" || extension == "tiff" || extension == "psd")
                             {
                                 // The image goes through the clipboard, and every placeholder
                                 // shape on the slides gets a paste of that same image.
-                                Clipboard.SetImage(Image.FromFile(fileImage));
+                                using (Image image = Image.FromFile(fileImage))
+                                    Clipboard.SetImage(image);
                                 ProcessAllSides(field, slide =>
                                 {
                                     return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteDefault, MsoTriState.msoFalse)[1];
@@ -150,7 +144,6 @@ namespace DocFiller.Modules
                    
                     break;
                 case FieldTypeEnum.Text:
-                    flag = false;
                     foreach (Design design in _presentation.Designs)
                     {
                         foreach(CustomLayout layout in design.SlideMaster.CustomLayouts)
@@ -239,7 +232,7 @@ namespace DocFiller.Modules
                 {
                     list_shapes.Add(item);
                 }
-                else if (item.GroupItems.Count > 0)
+                else if (item.Type == MsoShapeType.msoGroup && item.GroupItems.Count > 0)
                 {
                     list_shapes = GetChildShapes(item.GroupItems, list_shapes);
                 }
@@ -255,7 +248,5 @@ namespace DocFiller.Modules
             _application?.Quit();
             _application = default;
         }
-
-        private bool flag = true;
     }
 }
