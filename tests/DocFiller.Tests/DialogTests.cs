@@ -4,6 +4,7 @@ using DocFiller.View;
 using DocFiller.View.Forms;
 using System.Drawing;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -68,6 +69,26 @@ namespace DocFiller.Tests
             Button button = Host.Get<Button>(form, "btnInsertText");
             Assert.True(button.Enabled);
             Assert.Equal("Вставить текстом", button.Text);
+
+            // A service that refuses the licence and answers with no completions at all
+            using (var service = new HttpListener())
+            {
+                service.Prefixes.Add("http://127.0.0.1:5057/");
+                service.Start();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    while (true)
+                    {
+                        HttpListenerContext request = service.GetContext();
+                        request.Response.StatusCode = request.Request.Url.AbsolutePath == "/api/ai/completions" ? 200 : 403;
+                        request.Response.Close(new byte[] { (byte)'[', (byte)']' }, false);
+                    }
+                });
+                Globals.ThisAddIn.Program.Connect("http://127.0.0.1:5057");
+                Host.Get<TextBox>(form, "txtContent").Text = "Напиши приветствие";
+                Assert.Equal("Ошибка", Host.CloseMessageBox(() => Host.Click(form, "btnInsertText")));
+            }
+            Assert.True(button.Enabled);
         }
 
         [Fact]

@@ -98,7 +98,7 @@ namespace DocFiller.View.Forms
                 // the button updates below require.
                 ICollection<CompletionModel> answer = await flexAPI.AI.CompletionsAsync(query).ConfigureAwait(true);
                 // Only the first completion is used; an empty collection makes First throw
-                // InvalidOperationException, which the ApiException handler does not catch.
+                // InvalidOperationException, which the last handler shows.
                 Globals.ThisAddIn.Application.ActiveCell.Value = answer.First().Answer;
                 Close();
             }
@@ -138,6 +138,13 @@ namespace DocFiller.View.Forms
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                 }
+                btnInsertText.Text = "Вставить текстом";
+                btnInsertText.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Ошибка",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btnInsertText.Text = "Вставить текстом";
                 btnInsertText.Enabled = true;
             }
