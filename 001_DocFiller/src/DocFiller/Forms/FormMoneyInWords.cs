@@ -24,6 +24,7 @@ namespace DocFiller.Forms
 		private System.Windows.Forms.Button btnInsertText;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Label label4;
+		private bool previewIsError;
 
 		public FormMoneyInWords() : base("/projects/docfiller/create-template")
 		{
@@ -62,12 +63,14 @@ namespace DocFiller.Forms
 				// The case number is one-based: index 1 ("Родительный") becomes 2, so the cbCase
 				// item order must match. Currency is passed as its text, such as "USD".
 				txtPreview.Text = new UDF().MoneyInWords(txtNumber.Text, cbCurrency.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbFractionInWords.Checked, chbShowEmptyFraction.Checked, chbBraceShow.Checked, chbUppercase.Checked).ToString();
+				previewIsError = false;
 			}
 			catch (Exception ex)
 			{
 				// Bad input shows the exception message in the preview rather than escaping the
-				// event handler.
+				// event handler; CheckForm then refuses to insert it.
 				txtPreview.Text = ex.Message;
+				previewIsError = true;
 			}
 		}
 
@@ -109,6 +112,11 @@ namespace DocFiller.Forms
 			if (cbCase.SelectedIndex == -1)
 			{
 				MessageBox.Show("Укажите падеж из списка", "Ошибка заполнения формы", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return false;
+			}
+			if (previewIsError)
+			{
+				MessageBox.Show(txtPreview.Text, "Ошибка заполнения формы", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 			return true;
