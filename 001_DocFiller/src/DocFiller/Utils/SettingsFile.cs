@@ -128,11 +128,6 @@ namespace DocFiller.Utils
 
                 node.AppendChildNode("Name", "", MsoCustomXMLNodeType.msoCustomXMLNodeElement, "");
                 node.AppendChildNode("Value", "", MsoCustomXMLNodeType.msoCustomXMLNodeElement, "");
-
-                // Added here for new nodes, unless the name was put in Settings without a node; the
-                // assignment below then covers both new and existing settings.
-                if (!Settings.ContainsKey(name))
-                    Settings.Add(name, value);
             }
 
             // Добавление данных
@@ -140,6 +135,7 @@ namespace DocFiller.Utils
             node.SelectSingleNode("Name").Text = name;
             node.SelectSingleNode("Value").Text = value;
 
+            // Covers new nodes, existing ones and names put in Settings before their node existed.
             Settings[name] = value;
         }
 
