@@ -81,12 +81,13 @@ namespace DocFiller.Forms
                         // document.
                         Fields.Add(new Field((string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[range.Row, j]).Text, (string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[i, j]).Text));
                     }
-                    new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, FillMask(mask, Fields));
+                    // A blank mask gives no file name: the row is not filled, only logged below.
+                    if (!string.IsNullOrEmpty(mask))
+                        new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, FillMask(mask, Fields));
                     // The list is reused across rows and must be cleared, or each document would
                     // receive the fields of every earlier row too.
                     Fields.Clear();
-                    // The mask is read again for every row, yet a blank mask does not stop the
-                    // fill call above; the row is only logged afterwards.
+                    // The mask is read again for every row.
                     if (string.IsNullOrEmpty(mask))
                         _AddRowToLogSheet(i);
                 }
