@@ -80,6 +80,7 @@ namespace ExcelHost
                         cell.Style.BackColor = range.Interior.Color == null ? Color.Empty : ColorTranslator.FromOle(Convert.ToInt32(range.Interior.Color));
                     }
                 }
+                grid.Invalidate();
             }
         }
 

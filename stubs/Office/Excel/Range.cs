@@ -124,7 +124,7 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public Interior Interior => new Interior(First);
+        public Interior Interior => new Interior(First, Worksheet.Parent);
 
         /// <summary>Copies the displayed text of the range to the clipboard.</summary>
         public object Copy()
@@ -144,14 +144,23 @@ namespace Microsoft.Office.Interop.Excel
     public class Interior
     {
         private readonly Cell cell;
+        private readonly Workbook workbook;
 
-        internal Interior(Cell cell) => this.cell = cell;
+        internal Interior(Cell cell, Workbook workbook)
+        {
+            this.cell = cell;
+            this.workbook = workbook;
+        }
 
         /// <summary>An OLE colour, as ColorTranslator.ToOle gives.</summary>
         public object Color
         {
             get => cell.Color;
-            set => cell.Color = value;
+            set
+            {
+                cell.Color = value;
+                workbook.OnChanged();
+            }
         }
     }
 }
