@@ -81,15 +81,15 @@ namespace DocFiller.Forms
                         // document.
                         Fields.Add(new Field((string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[range.Row, j]).Text, (string)((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[i, j]).Text));
                     }
-                    // A blank mask gives no file name: the row is not filled, only logged below.
-                    if (!string.IsNullOrEmpty(mask))
+                    // The mask is read again for every row. A blank mask gives no file name: the
+                    // row is not filled, only logged.
+                    if (string.IsNullOrEmpty(mask))
+                        _AddRowToLogSheet(i);
+                    else
                         new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, FillMask(mask, Fields));
                     // The list is reused across rows and must be cleared, or each document would
                     // receive the fields of every earlier row too.
                     Fields.Clear();
-                    // The mask is read again for every row.
-                    if (string.IsNullOrEmpty(mask))
-                        _AddRowToLogSheet(i);
                 }
             }
             finally
