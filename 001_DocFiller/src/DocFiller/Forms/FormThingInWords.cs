@@ -51,7 +51,7 @@ namespace DocFiller.Forms
             Close();
         }
         
-        private void MoneyInWord()
+        private void ThingInWord()
         {
             // The preview updates only once both a type and a case are chosen. Until then it keeps
             // its previous text.
@@ -103,27 +103,27 @@ namespace DocFiller.Forms
         private void CbType_SelectedIndexChanged(object sender, EventArgs e)
         {
             PanelsShow();
-            MoneyInWord();
+            ThingInWord();
         }
         
         private void Comboboxes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            MoneyInWord();
+            ThingInWord();
         }
         
         private void Checkboxes_CheckedChanged(object sender, EventArgs e)
         {
-            MoneyInWord();
+            ThingInWord();
         }
         
         private void Textboxes_TextChanged(object sender, EventArgs e)
         {
-            MoneyInWord();
+            ThingInWord();
         }
         
         private void RadioButtons_CheckedChanged(object sender, EventArgs e)
         {
-            MoneyInWord();
+            ThingInWord();
         }
         
         private void BtnInsertFormula_Click(object sender, EventArgs e)
