@@ -70,14 +70,14 @@ namespace DocFiller.Modules
             switch (field.FieldType)
             {
                 case FieldTypeEnum.Picture:
-                    ProcessAllSides(field, slide =>
+                    ProcessAllSlides(field, slide =>
                     {
                         field.ObjectShape.CopyPicture(XlPictureAppearance.xlScreen, XlCopyPictureFormat.xlPicture);
                         return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteDefault, MsoTriState.msoFalse)[1];
                     });
                     break;
                 case FieldTypeEnum.Chart:
-                    ProcessAllSides(field, slide =>
+                    ProcessAllSlides(field, slide =>
                     {
                         field.ObjectChart.CopyPicture(XlPictureAppearance.xlScreen, XlCopyPictureFormat.xlPicture);
                         return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteDefault, MsoTriState.msoFalse)[1];
@@ -88,7 +88,7 @@ namespace DocFiller.Modules
                     // treated as text, and possibly also as an image file path.
                     if(field.Range.Count > 1)
                     {
-                        ProcessAllSides(field, slide =>
+                        ProcessAllSlides(field, slide =>
                         {
                             field.Range.Copy();
                             return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteOLEObject, MsoTriState.msoFalse)[1];
@@ -111,7 +111,7 @@ namespace DocFiller.Modules
                                 // shape on the slides gets a paste of that same image.
                                 using (Image image = Image.FromFile(fileImage))
                                     Clipboard.SetImage(image);
-                                ProcessAllSides(field, slide =>
+                                ProcessAllSlides(field, slide =>
                                 {
                                     return slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteDefault, MsoTriState.msoFalse)[1];
                                 });
@@ -171,7 +171,7 @@ namespace DocFiller.Modules
         /// </summary>
         /// <param name="field">Данные</param>
         /// <param name="action">Вставка объекта на слайд</param>
-        private void ProcessAllSides(DocFiller.Model.Field field, Func<Slide, PowerPoint.Shape> action)
+        private void ProcessAllSlides(DocFiller.Model.Field field, Func<Slide, PowerPoint.Shape> action)
         {
             // Only slides are searched here, so placeholders that sit on layouts are never
             // replaced by objects.
@@ -224,9 +224,9 @@ namespace DocFiller.Modules
             }
             return list_shapes;
         }
-        private List<PowerPoint.Shape> GetChildShapes(PowerPoint.GroupShapes shapse, List<PowerPoint.Shape> list_shapes)
+        private List<PowerPoint.Shape> GetChildShapes(PowerPoint.GroupShapes shapes, List<PowerPoint.Shape> list_shapes)
         {
-            foreach (PowerPoint.Shape item in shapse)
+            foreach (PowerPoint.Shape item in shapes)
             {
                 if (item.HasTextFrame == MsoTriState.msoTrue)
                 {
