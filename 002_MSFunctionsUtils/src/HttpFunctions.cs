@@ -68,7 +68,7 @@ namespace MS.Functions
     private static JObject Ask(string text)
     {
       var uri = $"{DeclensionAddress.TrimEnd('/')}/russian/declension?s={Uri.EscapeDataString(text ?? string.Empty)}&format=json";
-      return JObject.Parse(Task.Run(() => Http.GetResponce(uri)).GetAwaiter().GetResult());
+      return JObject.Parse(Task.Run(() => Http.GetResponse(uri)).GetAwaiter().GetResult());
     }
   }
 }

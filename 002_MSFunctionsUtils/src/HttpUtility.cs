@@ -7,7 +7,7 @@ namespace MS.Functions.Utils
   {
     private readonly HttpClient _httpClient = new HttpClient();
     public string StatusCode { get; private set; }
-    public async Task<string> GetResponce(string uri)
+    public async Task<string> GetResponse(string uri)
     {
       var response = await _httpClient.GetAsync(uri);
 
