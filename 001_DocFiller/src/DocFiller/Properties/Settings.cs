@@ -30,10 +30,9 @@ namespace DocFiller.Properties
 
         public static void Read()
         {
-            string filePath = Path.Combine(_program.UserFolder, xmlFilename);
             // A missing file is first written from the default Data, so the read below always has
             // a file unless that save failed.
-            if (!File.Exists(filePath))
+            if (!File.Exists(path))
             {
                 Save();
             }
@@ -41,7 +40,7 @@ namespace DocFiller.Properties
             try
             {
                 XmlSerializer xml = new XmlSerializer(typeof(Data));
-                using (FileStream file = File.OpenRead(filePath))
+                using (FileStream file = File.OpenRead(path))
                 {
                     Data = (Data)xml.Deserialize(file);
                 }
