@@ -36,9 +36,9 @@ namespace DocFiller.Utils
             this.Workbook = Globals.ThisAddIn.Application.ActiveWorkbook;
             // The first custom XML part with a root Settings element wins; later parts with the
             // same root are ignored.
-            foreach (var item in Workbook.CustomXMLParts)
+            foreach (CustomXMLPart item in Workbook.CustomXMLParts)
             {
-                XMLNode = ((CustomXMLPart)item).SelectSingleNode("/" + NameSector);
+                XMLNode = item.SelectSingleNode("/" + NameSector);
                 if (XMLNode != null)
                 {
                     break;
@@ -49,9 +49,9 @@ namespace DocFiller.Utils
             {
                 // A new part is only added when no existing part has the root, so repeated
                 // construction does not duplicate it.
-                var editor = Workbook.CustomXMLParts.Add("<" + NameSector + "></" + NameSector + ">"); //Добавляем родительскую ноду
+                CustomXMLPart part = Workbook.CustomXMLParts.Add("<" + NameSector + "></" + NameSector + ">"); //Добавляем родительскую ноду
 
-                XMLNode = ((CustomXMLPart)editor).SelectSingleNode("/" + NameSector);
+                XMLNode = part.SelectSingleNode("/" + NameSector);
             }
 
             Load();
