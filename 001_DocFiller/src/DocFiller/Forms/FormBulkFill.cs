@@ -27,17 +27,17 @@ namespace DocFiller.Forms
 
         private void BtnClick(object sender, EventArgs e)
         {
-            Microsoft.Office.Interop.Excel.Range range = (XlApp as Microsoft.Office.Interop.Excel.Application).Range[refEdit1.Text];
+            Microsoft.Office.Interop.Excel.Range range = XlApp.Range[refEdit1.Text];
             bool IsCreatedSheetWithLogs = false;
             string logSheetName = "ошибки";
             List<Field> Fields = new List<Field>();
             string mask;
-            int Cntr = 1;
-            int rowCount = 1;
+            int documentNumber = 1;
+            int logRow = 1;
             // Copies row i to the error sheet: column 1 holds the source row number and the
             // range's columns follow shifted by one; the row's first cell in the source sheet is
             // then painted red.
-            void _AddRowToLogSheet(int i)
+            void AddRowToLogSheet(int i)
             {
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
                 // The error sheet is created on first use only; later calls look it up by name. A
@@ -50,20 +50,19 @@ namespace DocFiller.Forms
                         logSheetName = $"ошибки ({n})";
                     sheet.Name = logSheetName;
                     // Skips row 1 of the new sheet, so logged rows start at row 2.
-                    rowCount++;
+                    logRow++;
                 }
                 else
                 {
                     sheet = (Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets[logSheetName] as Microsoft.Office.Interop.Excel.Worksheet);
                 }
-                sheet.Cells[rowCount, 1] = i;
+                sheet.Cells[logRow, 1] = i;
                 for (int j = range.Column; j < range.Columns.Count + range.Column; j++)
-                    sheet.Cells[rowCount, (j + 1)] = range.Worksheet.Cells[i, j];
-                rowCount++;
+                    sheet.Cells[logRow, (j + 1)] = range.Worksheet.Cells[i, j];
+                logRow++;
                 ((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[i, range.Column]).Interior.Color = ColorTranslator.ToOle(Color.Red);
             }
 
-            string template = tboxTemplateFile.Text;
             MS.ProgressBar.Progress progress = new MS.ProgressBar.Progress("Заполнение документов", range.Rows.Count);
             try
             {
@@ -71,8 +70,8 @@ namespace DocFiller.Forms
                 // below it; a range of N rows yields N-1 documents.
                 for (int i = range.Row + 1; i < range.Rows.Count + range.Row; i++)
                 {
-                    progress.TaskStart($"Документ {Cntr}");
-                    Cntr++;
+                    progress.TaskStart($"Документ {documentNumber}");
+                    documentNumber++;
                     mask = tboxMask.Text;
                     for (int j = range.Column; j < range.Columns.Count + range.Column; j++)
                     {
@@ -84,7 +83,7 @@ namespace DocFiller.Forms
                     // The mask is read again for every row. A blank mask gives no file name: the
                     // row is not filled, only logged.
                     if (string.IsNullOrEmpty(mask))
-                        _AddRowToLogSheet(i);
+                        AddRowToLogSheet(i);
                     else
                         new FillManager(Fields).FillDocumentFromTemplateAndSave(tboxTemplateFile.Text, tboxSavePath.Text, FillMask(mask, Fields));
                     // The list is reused across rows and must be cleared, or each document would
