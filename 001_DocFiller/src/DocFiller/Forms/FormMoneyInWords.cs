@@ -91,9 +91,8 @@ namespace DocFiller.Forms
 			{
 				return;
 			}
-			var fw = new FunctionWizard();
 			// Takes the same arguments as the preview call, so the formula and the text agree.
-			fw.InsertMoneyInWords(txtNumber.Text, cbCurrency.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbFractionInWords.Checked, chbShowEmptyFraction.Checked, chbBraceShow.Checked, chbUppercase.Checked);
+			new FunctionWizard().InsertMoneyInWords(txtNumber.Text, cbCurrency.Text, cbCase.SelectedIndex + 1, chbAmountShow.Checked, chbFractionInWords.Checked, chbShowEmptyFraction.Checked, chbBraceShow.Checked, chbUppercase.Checked);
 			this.Close();
 		}
 

@@ -172,8 +172,7 @@ namespace DocFiller.View.Forms
                 systemText = string.Empty;
             }
 
-            var inserter = new FunctionWizard();
-            inserter.WizardAnswerFromAI(txtContent.Text, systemText);
+            new FunctionWizard().WizardAnswerFromAI(txtContent.Text, systemText);
         }
 
         private bool CheckFormAndShowMessage()
